@@ -19,8 +19,8 @@ namespace RalvoRa
         {
             string currentVersion = "1.0.0";
 
-            // A missing file keeps the "1.0.0" default. Trim drops surrounding whitespace, such as
-            // a trailing newline, before parsing.
+            // A missing file starts from the "1.0.0" default. Trim drops surrounding whitespace, such
+            // as a trailing newline, before parsing.
             if (System.IO.File.Exists(FilePath))
             {
                 currentVersion = System.IO.File.ReadAllText(FilePath).Trim();
@@ -37,6 +37,7 @@ namespace RalvoRa
             int major = parts.Length >= 1 ? int.Parse(parts[0]) : 1;
             int minor = parts.Length >= 2 ? int.Parse(parts[1]) : 0;
             int build = parts.Length >= 3 ? int.Parse(parts[2]) : 0;
+            build++;
             return $"{major}.{minor}.{build}";
         }
     }
